@@ -19,6 +19,11 @@ public class RemoteSettingsManager : MonoBehaviour
         RemoteSettings.Completed += HandleRemoteSettings;
     }
 
+    void OnDestroy()
+    {
+        RemoteSettings.Completed -= HandleRemoteSettings;
+    }
+
     // Update is called once per frame
     void Update()
     {

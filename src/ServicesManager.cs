@@ -2,7 +2,7 @@ using Root;
 using UnityEngine;
 
 /// <summary>
-/// Builds the services once, on the first Init. Most public members call Init first, so they work
+/// Builds the services once, on the first Init. The public members call Init first, so they work
 /// even if called before Start runs.
 /// </summary>
 public class ServicesManager : Singleton<ServicesManager>
@@ -131,11 +131,13 @@ public class ServicesManager : Singleton<ServicesManager>
 
     public T GetSaveGame<T>(T defaultValue)
     {
+        Init();
         return dataSecureService.GetObject(saveGameKey, defaultValue);
     }
 
     public void SaveGame(object gameData)
     {
+        Init();
         dataSecureService.SetObject(saveGameKey, gameData);
     }
 

@@ -28,6 +28,7 @@ namespace UnityEngine
 
         public static void Destroy(GameObject gameObject)
         {
+            gameObject.SendMessage("OnDestroy");
             Scene.Remove(gameObject);
         }
     }

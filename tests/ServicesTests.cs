@@ -43,14 +43,14 @@ public class ServicesTests
     public void SavedGameIsEncryptedAndReadBack()
     {
         using var scene = new Scene();
+        // Each manager is called before its Start, as another script's Awake would.
+        Assert.Null(Scene.Add<ServicesManager>().GetSaveGame<Dictionary<string, int>>(null));
         ServicesManager services = Scene.Add<ServicesManager>();
-        services.gameObject.SendMessage("Start");
-        Assert.Null(services.GetSaveGame<Dictionary<string, int>>(null));
-
         services.SaveGame(new Dictionary<string, int> { ["ForestLevel"] = 7 });
         services.SaveData();
 
-        Assert.Equal(7, services.GetSaveGame<Dictionary<string, int>>(null)["ForestLevel"]);
+        ServicesManager nextLaunch = Scene.Add<ServicesManager>();
+        Assert.Equal(7, nextLaunch.GetSaveGame<Dictionary<string, int>>(null)["ForestLevel"]);
         Assert.DoesNotContain("ForestLevel", File.ReadAllText("PlayerPrefs.json"));
     }
 
