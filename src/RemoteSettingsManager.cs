@@ -32,12 +32,12 @@ public class RemoteSettingsManager : MonoBehaviour
 
     public int GetMrecInt()
     {
-        return PlayerPrefs.GetInt(MrecInitKey, 1);
+        return PlayerPrefs.GetInt(MrecInitKey, MrecDefaultValue);
     }
 
     public int GetFullAdInt()
     {
-        return PlayerPrefs.GetInt(FullAdTypeKey, 1);
+        return PlayerPrefs.GetInt(FullAdTypeKey, FullAdTypeDefaultValue);
     }
 
     private void HandleRemoteSettings(bool wasUpdatedFromServer, bool settingsChanged,  int serverResponse)
