@@ -1,3 +1,4 @@
+using AppodealAds.Unity.Api;
 using JsonFx.Json;
 using Root;
 using System;
@@ -188,13 +189,12 @@ public class AdManager : MonoBehaviour
 			return;
 		}
 		MonoBehaviour.print("Show Full Ad");
-		bool flag = true;
 		// This stays 0 when Appodeal has nothing loaded, so none of the eCPM thresholds below can
 		// pick Appodeal.
 		double num = 0.0;
-		if (AppodealAds.Unity.Api.Appodeal.isLoaded(3))
+		if (Appodeal.isLoaded(Appodeal.INTERSTITIAL))
 		{
-			num = AppodealAds.Unity.Api.Appodeal.getPredictedEcpm(3);
+			num = Appodeal.getPredictedEcpm(Appodeal.INTERSTITIAL);
 			Debug.Log("Appodeal eCPM: " + num);
 		}
 		// The thresholds step down from 20 to 1, and each module is tried before Appodeal at its
@@ -272,7 +272,7 @@ public class AdManager : MonoBehaviour
 		{
 			this.m_AppodealModule.ShowFullAds(null);
 		}
-		else if (AppodealAds.Unity.Api.Appodeal.isLoaded(3))
+		else if (Appodeal.isLoaded(Appodeal.INTERSTITIAL))
 		{
 			Debug.Log("Show Appodeal Interstitial Lala");
 			this.m_AppodealModule.ShowFullAds(null);
@@ -287,7 +287,6 @@ public class AdManager : MonoBehaviour
 			// When nothing is loaded, this starts new loads and returns without setting the
 			// cooldown or logging, so the next call can try again at once.
 			this.LoadAdxInterstitial();
-			flag = false;
 			return;
 		}
 		
@@ -306,15 +305,11 @@ public class AdManager : MonoBehaviour
 		{
 			this.timeAd = 60f;
 		}
-		// Only reached after an ad was shown, so flag is true here and the four analytics events
-		// always fire.
-		if (flag)
-		{
-			FBManager.Instance.LogAppEvent("Interstitial Watched", 1f);
-			FBManager.Instance.LogAchievementUnlocked();
-			KochavaManager.Instance.SendAdView();
-			FirebaseManager.Instance.LogEvent("Interstitial_Watched");
-		}
+		// Only reached after an ad was shown, so the four analytics events always fire.
+		FBManager.Instance.LogAppEvent("Interstitial Watched", 1f);
+		FBManager.Instance.LogAchievementUnlocked();
+		KochavaManager.Instance.SendAdView();
+		FirebaseManager.Instance.LogEvent("Interstitial_Watched");
 	}
 
 	/// <summary>
@@ -323,8 +318,7 @@ public class AdManager : MonoBehaviour
 	/// </summary>
 	private void ShowFullAdAppodealOnly()
 	{
-		bool flag = AppodealAds.Unity.Api.Appodeal.isLoaded(3);
-		if (flag)
+		if (Appodeal.isLoaded(Appodeal.INTERSTITIAL))
 		{
 			if (PlayerPrefs.GetInt(ABTestSetUp.FullAdTimeKey) == 0)
 			{
